@@ -65,6 +65,12 @@ public class MainLevel
 		screenFade.SetActive(true);
 	}
 
+	/// <summary>The living character: the one that still has its controller.</summary>
+	public static basics Character()
+	{
+		return Object.FindObjectOfType<basics>();
+	}
+
 	/// <summary>A character prefab, with its item child.</summary>
 	static GameObject Character(string name, Sprite[] items)
 	{

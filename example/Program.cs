@@ -49,10 +49,10 @@ public static class Program
 		Report("The next one lands and presses button1");
 	}
 
-	/// <summary>The living character: the one that still has its controller.</summary>
+	/// <summary>The living character, kept in the list of characters seen.</summary>
 	static GameObject Character()
 	{
-		var character = UnityEngine.Object.FindObjectOfType<basics>().gameObject;
+		var character = MainLevel.Character().gameObject;
 		if (!characters.Contains(character))
 			characters.Add(character);
 		return character;

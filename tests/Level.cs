@@ -17,10 +17,4 @@ public static class Level
 		Engine.Frame();
 		return level;
 	}
-
-	/// <summary>The living character: the one that still has its controller.</summary>
-	public static basics Character()
-	{
-		return Object.FindObjectOfType<basics>();
-	}
 }

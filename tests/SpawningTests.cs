@@ -13,7 +13,7 @@ public class SpawningTests
 		Engine.Frame();
 		Assert.Equal(new Vector3(-4.36f, 6.75f, 0), level.spawner.transform.position);
 
-		var first = Level.Character();
+		var first = MainLevel.Character();
 		Assert.Equal("normalPlayer", first.name);
 		Assert.False(first.transform.GetChild(0).gameObject.activeSelf);
 		Assert.False(first.firstDeath);
@@ -30,7 +30,7 @@ public class SpawningTests
 	public void ASavedCheckpointPlacesTheSpawnerAndShortensThePause(int checkpoint, float pause, float x, float y)
 	{
 		var level = Level.Load(checkpoint);
-		var first = Level.Character();
+		var first = MainLevel.Character();
 		Assert.Equal(new Vector3(x, y, 0), level.spawner.transform.position);
 		Assert.Equal(new Vector3(x, y, 0), first.transform.position);
 		Engine.Run(pause - 0.1f);
@@ -43,11 +43,11 @@ public class SpawningTests
 	public void LaterCharactersComeTwoSecondsAfterNewPlayerWithAnItemForTheirBody()
 	{
 		var level = Level.Load(1);
-		var first = Level.Character();
+		var first = MainLevel.Character();
 		for (int i = 0; i < 12; i++)
 			level.spawner.GetComponent<spawner>().newPlayer();
 		Engine.Run(1.9f);
-		Assert.Same(first, Level.Character());
+		Assert.Same(first, MainLevel.Character());
 
 		Engine.Run(0.2f);
 		var itens = level.players[0].transform.GetChild(0).GetComponent<randomItem>().itens;

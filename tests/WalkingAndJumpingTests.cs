@@ -8,7 +8,7 @@ public class WalkingAndJumpingTests
 	{
 		Level.Load(3);
 		Engine.Run(1.1f);
-		return Level.Character();
+		return MainLevel.Character();
 	}
 
 	[Fact]
