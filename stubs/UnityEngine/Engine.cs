@@ -123,7 +123,9 @@ namespace UnityEngine
 
 		static void StartScripts()
 		{
-			for (var waiting = Scripts().Where(s => !s.started).ToList(); waiting.Count > 0; waiting = Scripts().Where(s => !s.started).ToList())
+			// A Start that creates objects gets their Start run too, before the frame goes on.
+			List<MonoBehaviour> waiting;
+			while ((waiting = Scripts().Where(s => !s.started).ToList()).Count > 0)
 				foreach (var script in waiting)
 				{
 					script.started = true;
