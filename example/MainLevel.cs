@@ -92,7 +92,7 @@ public class MainLevel
 		return body;
 	}
 
-	static GameObject Solid(string name, string tag, float x, float y)
+	public static GameObject Solid(string name, string tag, float x, float y)
 	{
 		var solid = new GameObject(name) { tag = tag };
 		solid.transform.position = new Vector3(x, y);
@@ -100,7 +100,7 @@ public class MainLevel
 		return solid;
 	}
 
-	static AudioSource Sound(GameObject owner, string name, float seconds)
+	public static AudioSource Sound(GameObject owner, string name, float seconds)
 	{
 		var source = owner.AddComponent<AudioSource>();
 		source.clip = AudioClip.Create(name, (int)(seconds * 44100), 1, 44100, false);

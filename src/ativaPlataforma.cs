@@ -13,6 +13,7 @@ public class ativaPlataforma : MonoBehaviour {
     public GameObject spawner;
     private bool levantaSpawner = false;
     Vector3 velocity = Vector3.zero;
+    Vector3 spawnerVelocity = Vector3.zero;
 
 	// Use this for initialization
 	void Start () {
@@ -30,7 +31,7 @@ public class ativaPlataforma : MonoBehaviour {
 
         if (levantaSpawner == true)
         {
-            spawner.transform.position = Vector3.SmoothDamp(spawner.transform.position, new Vector3(190.68f, 9.63f), ref velocity, 3f);
+            spawner.transform.position = Vector3.SmoothDamp(spawner.transform.position, new Vector3(190.68f, 9.63f), ref spawnerVelocity, 3f);
         }
 
 	}

@@ -21,6 +21,7 @@ public class poisonCount : MonoBehaviour {
 	void FixedUpdate(){
 
 		// From checkpoint 3 on the stock refills by 2 whenever it reaches 0.
+		countP = PlayerPrefs.GetInt ("poison");
 		if(PlayerPrefs.GetInt("poison") == 0 && PlayerPrefs.GetInt("spawner") >= 3){
 			IncreasePoison ();
 		}

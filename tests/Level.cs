@@ -17,4 +17,20 @@ public static class Level
 		Engine.Frame();
 		return level;
 	}
+
+	/// <summary>The main level at a checkpoint, its first character past its pause and landed, so tagged "player".</summary>
+	public static MainLevel Landed(int checkpoint)
+	{
+		var level = Load(checkpoint);
+		Engine.Run(7.1f);
+		Engine.Collide(MainLevel.Character().gameObject, level.ground);
+		Engine.Frame();
+		return level;
+	}
+
+	/// <summary>Unity compares vectors to within 1e-5; eases are checked to within a tolerance.</summary>
+	public static void Near(Vector3 expected, Vector3 actual, float tolerance = 0.01f)
+	{
+		Assert.True((expected - actual).magnitude <= tolerance, "expected " + expected + ", got " + actual);
+	}
 }
