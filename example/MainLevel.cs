@@ -55,14 +55,21 @@ public class MainLevel
 		Sound(flask, "flask", 0.5f);
 		flask.AddComponent<poison>();
 
+		screenFade = ScreenFade("gameOver");
+	}
+
+	/// <summary>The full-screen fade of a scene, set to load the given scene when it goes black.</summary>
+	public static GameObject ScreenFade(string nextScene)
+	{
 		// Kept inactive until its fields are set, as a scene sets them before Awake.
-		screenFade = new GameObject("ScreenFade");
+		var screenFade = new GameObject("ScreenFade");
 		screenFade.SetActive(false);
 		var fader = screenFade.AddComponent<screenFader>();
 		fader.fadeSpeed = 1.5f;
-		fader.CenaQueVai = "gameOver";
+		fader.CenaQueVai = nextScene;
 		fader.FadeImg = screenFade.AddComponent<Image>();
 		screenFade.SetActive(true);
+		return screenFade;
 	}
 
 	/// <summary>The living character: the one that still has its controller.</summary>

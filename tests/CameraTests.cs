@@ -40,8 +40,7 @@ public class CameraTests
 	[Fact]
 	public void OnABossLevelOnlyXFollowsAndTheHeightStaysAtPointEight()
 	{
-		var level = Level.Load(3);
-		level.camera.GetComponent<SmoothCamera2D>().bossLevel = true;
+		var level = Level.Load(3, boss: true);
 		Assert.Equal(0.3f, SettledOnPlayer(level).x, 2);
 		Assert.Equal(0.8f, level.camera.transform.position.y, 4);
 	}

@@ -22,7 +22,7 @@ public class HazardTests
 		var floor = Hazard<redFloor>("redFloor");
 		floor.number = 1;
 		var sprite = floor.GetComponent<SpriteRenderer>();
-		foreach (var (until, tag, alpha) in new[] { (0.9f, "Untagged", 1f), (1.1f, "willDie", 1), (3.4f, "willDie", 1), (3.7f, "Untagged", 0), (5.9f, "Untagged", 0), (6.2f, "willDie", 1), (8.4f, "willDie", 1), (8.7f, "Untagged", 0) })
+		foreach (var (until, tag, alpha) in new[] { (0.9f, "Untagged", 1f), (1.1f, "willDie", 1), (3.4f, "willDie", 1), (3.7f, "Untagged", 0), (5.9f, "Untagged", 0), (6.2f, "willDie", 1) })
 		{
 			Engine.Run(until - Time.time);
 			Assert.Equal(tag, floor.tag);

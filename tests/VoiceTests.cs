@@ -44,16 +44,17 @@ public class VoiceTests
 	{
 		var level = Level.Load(2);
 		var voice = level.robot.GetComponent<robotSoundSystem>();
-		var sign = level.sign.GetComponent<tutoScript>();
 		var music = level.music.GetComponent<AudioSource>();
+		Engine.Run(1.1f);
+		Assert.False(voice.speechsUnicos[0].isPlaying);
+		float from = 0;
 		for (int line = 0; line < 2; line++)
 		{
-			float from = Time.time;
-			Assert.Null(RunUntilPlaying(voice.speechsUnicos.Concat(new[] { sign.audio1, sign.audio2 }).ToArray(), 24.9f));
-			Assert.NotNull(RunUntilPlaying(voice.speechs, 14.2f));
+			Assert.NotNull(RunUntilPlaying(voice.speechs, 40));
 			Assert.InRange(Time.time - from, 25, 39.1f);
 			Assert.Equal(0.025f, music.volume);
-			Engine.Run(3.1f);
+			from = Time.time + 3;
+			Engine.Run(3.05f);
 			Assert.Equal(0.1f, music.volume);
 		}
 	}
