@@ -158,6 +158,7 @@ public class basics : MonoBehaviour {
 			transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = obj.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite;
 
 			obj.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = myEnemyGrafitiSkin;
+			canChange = false;
 		}
 	}
 

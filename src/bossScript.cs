@@ -1,6 +1,6 @@
 /*
  * Flips gravity on each Jump press. The Rigidbody2D gravityScale toggles between 5 and -5, and
- * each switch to 5 also turns the object 180 degrees about y and z.
+ * each switch also turns the object 180 degrees about y and z.
  */
 using UnityEngine;
 
@@ -14,7 +14,7 @@ public class bossScript : MonoBehaviour {
  
      }
 
-     void FixedUpdate()
+     void Update()
      {
 
          // Any starting value other than 5 becomes 5 on the first press. The else branch is
@@ -34,7 +34,7 @@ public class bossScript : MonoBehaviour {
 
      void viraBaixo()
      {
-         transform.Rotate(new Vector3(0, 0, 0));
+         transform.Rotate(new Vector3(0, 180, 180));
      }//End void virabaixo;
 
      void viraCima()

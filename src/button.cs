@@ -1,9 +1,10 @@
 /*
  * Runs the checkpoint buttons, and each instance acts according to its GameObject name, button1 to
  * button4. The PlayerPrefs key spawner stores checkpoint progress. Touching a button whose step
- * has been reached writes the next value, plays the animation and sound, schedules the button's
- * destruction and starts a coroutine that sets a flag after 1.2 s. FixedUpdate then eases the
- * matching tube into place and moves the object named spawner to the new checkpoint.
+ * has been reached writes the next value (a higher one stays), plays the animation and sound,
+ * schedules the button's destruction and starts a coroutine that sets a flag after 1.2 s.
+ * FixedUpdate then eases the matching tube into place and moves the object named spawner to the
+ * new checkpoint.
  */
 using UnityEngine;
 using System.Collections;
@@ -51,7 +52,7 @@ public class button : MonoBehaviour {
         }
 		
 		if (desce4 == true && (tube4obj.transform.name == "spawn4") && (gameObject.name == "button3")){
-            tube.transform.position = Vector3.SmoothDamp(tube.transform.position, new Vector3(135.41f, 4.12f), ref velocity, 0.3f);
+            tube4obj.transform.position = Vector3.SmoothDamp(tube4obj.transform.position, new Vector3(135.41f, 4.12f), ref velocity, 0.3f);
             spawner.transform.position = new Vector3 (135.44f, 6.66f, 0f);
 		}
 
@@ -81,7 +82,7 @@ public class button : MonoBehaviour {
         }//End first if
 
 		if (spawn >= 2  && gameObject.name == ("button2") && obj.tag =="player"){
-			PlayerPrefs.SetInt("spawner", 3);
+			PlayerPrefs.SetInt("spawner", Mathf.Max(spawn, 3));
 			StartCoroutine(tube3());
 			anim.SetBool("button",true);
 			Object.Destroy (gameObject, 2.5f);
@@ -91,7 +92,7 @@ public class button : MonoBehaviour {
 
 		if (spawn >= 3 && gameObject.name == ("button3") && obj.tag =="player"){
 
-			PlayerPrefs.SetInt("spawner",4);
+			PlayerPrefs.SetInt("spawner",Mathf.Max(spawn, 4));
             StartCoroutine(tube4());
             anim.SetBool("button",true);
 			Object.Destroy (gameObject, 2.5f);
@@ -100,7 +101,7 @@ public class button : MonoBehaviour {
 
         if (spawn >= 4 && gameObject.name == ("button4") && obj.tag == "player")
         {
-            PlayerPrefs.SetInt("spawner", 5);
+            PlayerPrefs.SetInt("spawner", Mathf.Max(spawn, 5));
             StartCoroutine(tube5());
             anim.SetBool("button", true);
             Object.Destroy(gameObject, 2.5f);

@@ -12,6 +12,7 @@ public class poisonCount : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         // Two poisons are granted on every load except at checkpoint 1.
+        countP = PlayerPrefs.GetInt("poison");
         if (PlayerPrefs.GetInt("spawner") != 1)
         {
             IncreasePoison();

@@ -9,7 +9,7 @@ public class ButtonTests
 		pad.AddComponent<Animator>();
 		MainLevel.Sound(pad, "bip", 0.3f);
 		var script = pad.AddComponent<button>();
-		script.tube = script.tube4obj = script.tube5obj = tube;
+		script.tube4obj = script.tube5obj = tube;
 		script.spawn3 = tube;
 		script.spawn3green = new Sprite { name = "spawn3green" };
 		tube.AddComponent<SpriteRenderer>();
@@ -58,22 +58,25 @@ public class ButtonTests
 	public void LaterButtonsLowerTheirTubeAndMoveTheSpawner(string name, int step, int saved, string tube, float x, float y, float spawnerX, float spawnerY)
 	{
 		var level = Level.Landed(step);
-		var pad = Button(name, new GameObject(tube));
-		pad.tube.transform.position = new Vector3(x, y + 7);
+		var lowered = new GameObject(tube);
+		var pad = Button(name, lowered);
+		lowered.transform.position = new Vector3(x, y + 7);
 		Engine.Trigger(pad.gameObject, MainLevel.Character().gameObject);
 		Assert.Equal(saved, PlayerPrefs.GetInt("spawner"));
 		Engine.Run(2.45f);
-		Level.Near(new Vector3(x, y), pad.tube.transform.position, 0.2f);
+		Level.Near(new Vector3(x, y), lowered.transform.position, 0.2f);
 		Assert.Equal(new Vector3(spawnerX, spawnerY), level.spawner.transform.position);
 	}
 
-	[Fact]
-	public void Button2ShowsTheGreenMarkerAfterASecondAndAHalf()
+	[Theory]
+	[InlineData(2, 3)]
+	[InlineData(4, 4)]
+	public void Button2ShowsTheGreenMarkerAfterASecondAndAHalfAndKeepsAHigherSave(int step, int saved)
 	{
-		Level.Landed(2);
+		Level.Landed(step);
 		var pad = Button("button2", new GameObject("spawn3"));
 		Engine.Trigger(pad.gameObject, MainLevel.Character().gameObject);
-		Assert.Equal(3, PlayerPrefs.GetInt("spawner"));
+		Assert.Equal(saved, PlayerPrefs.GetInt("spawner"));
 		Engine.Run(1.1f);
 		Assert.Null(pad.spawn3.GetComponent<SpriteRenderer>().sprite);
 		Engine.Run(0.2f);

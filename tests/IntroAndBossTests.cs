@@ -94,8 +94,8 @@ public class IntroAndBossTests
 		camera.AddComponent<shakeScreen>().mainCamera = camera.AddComponent<Camera>();
 		var light = camera.AddComponent<Light>();
 		camera.AddComponent<FadeLight>().lightToDim = light;
-		Engine.Frame();
-		foreach (var (gravity, up) in new[] { (5f, -1f), (-5f, -1f), (5f, 1f) })
+		// The first press falls on a frame with no physics step.
+		foreach (var (gravity, up) in new[] { (5f, -1f), (-5f, 1f), (5f, -1f) })
 		{
 			Input.Press("Jump");
 			Engine.Frame();

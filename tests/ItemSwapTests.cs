@@ -39,6 +39,8 @@ public class ItemSwapTests
 		Input.Press(KeyCode.E);
 		Engine.Frame();
 		Engine.Collide(third.gameObject, body.gameObject, stay: true);
+		// A second physics step in the same frame swaps nothing back.
+		Engine.Collide(third.gameObject, body.gameObject, stay: true);
 		Assert.Same(secondItem, Item(third));
 		Assert.Same(mine, body.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite);
 	}

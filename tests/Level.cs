@@ -6,13 +6,15 @@ using Xunit;
 
 public static class Level
 {
-	/// <summary>A fresh start of the main level at a saved checkpoint (0: no save), after its first frame; boss: with the boss level's flags.</summary>
-	public static MainLevel Load(int checkpoint, bool boss = false)
+	/// <summary>A fresh start of the main level at a saved checkpoint (0: no save) and poison stock, after its first frame; boss: with the boss level's flags.</summary>
+	public static MainLevel Load(int checkpoint, bool boss = false, int poison = 0)
 	{
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
 		if (checkpoint > 0)
 			PlayerPrefs.SetInt("spawner", checkpoint);
+		if (poison > 0)
+			PlayerPrefs.SetInt("poison", poison);
 		var level = new MainLevel();
 		level.spawner.GetComponent<spawner>().bossLevel = level.camera.GetComponent<SmoothCamera2D>().bossLevel = boss;
 		Engine.Frame();

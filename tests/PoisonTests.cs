@@ -47,14 +47,14 @@ public class PoisonTests
 	}
 
 	[Theory]
-	[InlineData(2, 0)]
-	[InlineData(3, 2)]
-	public void ALoadPastCheckpointOneGrantsTwoAndFromThreeAnEmptyStockRefills(int checkpoint, int refilled)
+	[InlineData(2, 1, 0)]
+	[InlineData(3, 0, 2)]
+	public void ALoadPastCheckpointOneGrantsTwoAndFromThreeAnEmptyStockRefills(int checkpoint, int saved, int refilled)
 	{
-		Level.Load(checkpoint);
-		Assert.Equal(2, PlayerPrefs.GetInt("poison"));
+		Level.Load(checkpoint, poison: saved);
+		Assert.Equal(saved + 2, PlayerPrefs.GetInt("poison"));
 		Engine.Run(3.1f);
-		for (int stock = 1; stock >= 0; stock--)
+		for (int stock = saved + 1; stock >= 0; stock--)
 		{
 			Input.Press("Submit");
 			Engine.Frame();

@@ -169,6 +169,7 @@ namespace UnityEngine
 		public const float Deg2Rad = (float)(Math.PI / 180);
 
 		public static float Tan(float f) { return (float)Math.Tan(f); }
+		public static int Max(int a, int b) { return Math.Max(a, b); }
 		public static float Clamp01(float value) { return Math.Clamp(value, 0f, 1f); }
 
 		public static float InverseLerp(float a, float b, float value)
