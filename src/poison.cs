@@ -21,7 +21,7 @@ public class poison : MonoBehaviour{
         sprite.color = new Color(1f, Mathf.PingPong(Time.time * 3, 1.5f), 1f);
     }
 
-	//Colisão com pocà†óo de veneno
+	//Colisão com poção de veneno
 	void OnTriggerEnter2D(Collider2D obj){
 
 		if (obj.transform.tag=="player"){
