@@ -153,11 +153,11 @@ public class basics : MonoBehaviour {
 		if(obj.transform.tag == "deadBody" && 
 		   obj.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite !=null && canChange == true){
 
-			var myEnemyGrafitiSkin = transform.GetChild(0).GetComponent<SpriteRenderer>().sprite;
+			var myItemSprite = transform.GetChild(0).GetComponent<SpriteRenderer>().sprite;
 
 			transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = obj.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite;
 
-			obj.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = myEnemyGrafitiSkin;
+			obj.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = myItemSprite;
 			canChange = false;
 		}
 	}
