@@ -11,8 +11,8 @@ public class SmoothCamera2D : MonoBehaviour {
 	GameObject target;
 	public float dampTime = 1f;
 	private Vector3 velocity = Vector3.zero;
-	bool basics;
-	bool ok;
+	bool grounded;
+	bool following;
 	Vector3 targetPosition;
 	int spawn;
     private int spawn1 = 1;
@@ -55,18 +55,18 @@ public class SmoothCamera2D : MonoBehaviour {
 		// exists.
 		target = GameObject.FindGameObjectWithTag ("player");
 		if(target != null)
-			basics = target.GetComponent<basics> ().grounded;
+			grounded = target.GetComponent<basics> ().grounded;
 		else{
-			// With no player, ok is cleared, but basics keeps its last grounded value and can set
-			// ok again just below.
-			ok = false;
+			// With no player, following is cleared, but grounded keeps its last value and can set
+			// following again just below.
+			following = false;
 		}
 		
-		// Once ok is true, the camera follows the player even while the player is in the air.
-		if(basics){
-			ok = true;
+		// Once following is true, the camera follows the player even while it is in the air.
+		if(grounded){
+			following = true;
 		}
-		if(target != null && ok){
+		if(target != null && following){
 			//Change offset in viewport space to offset in world space
 
             if (!bossLevel)
