@@ -13,7 +13,7 @@ public class tutoScript : MonoBehaviour
     public AudioSource audio2;
     private bool foi;
     private bool subiu;
-    private bool naoTocou2;
+    private bool jaTocou2;
     GameObject spawner;
     float timer;
     GameObject killCount;
@@ -51,11 +51,11 @@ public class tutoScript : MonoBehaviour
 
 	void Update ()
     {   
-       // naoTocou2 keeps the second tutorial line to one play per load.
-       if ( !naoTocou2 && !tocando &&  killCount.GetComponent<deathCount>().count == 1 && gameObject.name == "sign" && PlayerPrefs.GetInt("spawner") == 1)
+       // jaTocou2 keeps the second tutorial line to one play per load.
+       if ( !jaTocou2 && !tocando &&  killCount.GetComponent<deathCount>().count == 1 && gameObject.name == "sign" && PlayerPrefs.GetInt("spawner") == 1)
        {
             StartCoroutine(tuto2());
-            naoTocou2 = true;
+            jaTocou2 = true;
        }
 
         timer += Time.deltaTime;
