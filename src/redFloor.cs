@@ -44,8 +44,8 @@ public class redFloor : MonoBehaviour {
 
 	}
 
-	IEnumerator timeChange(float i){
-		yield return new WaitForSeconds(i);
+	IEnumerator timeChange(float seconds){
+		yield return new WaitForSeconds(seconds);
 		go = true;
 		StartCoroutine (ficaVermelho ());
 	}

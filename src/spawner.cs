@@ -141,11 +141,11 @@ public class spawner : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Disables the current player's controller for i seconds.
+	/// Disables the current player's controller for the given number of seconds.
 	/// </summary>
-	public IEnumerator timeOut(int i){
+	public IEnumerator timeOut(int seconds){
 		actualPlayer.GetComponent<basics> ().enabled = false;
-		yield return new WaitForSeconds (i);
+		yield return new WaitForSeconds (seconds);
 		actualPlayer.GetComponent<basics> ().enabled = true;
 	}
 }
