@@ -82,7 +82,7 @@ public class screenFader : MonoBehaviour {
     /// One call advances the fade by one frame only. The fade finishes because Update calls this
     /// every frame while goBlack is true.
     /// </summary>
-    public void EndScene(string SceneNumber) 
+    public void EndScene(string SceneName) 
     {
 
         //Show the fade image. 
@@ -103,7 +103,7 @@ public class screenFader : MonoBehaviour {
                     {
                         Application.LoadLevel("gameOver");
                     }else{
-                        Application.LoadLevel(SceneNumber);
+                        Application.LoadLevel(SceneName);
                     }
             }
     }//End EndScene
